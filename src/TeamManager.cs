@@ -10,7 +10,7 @@ public class TeamManager : MonoBehaviour {
 	public int team;                        // Time desse TeamManager (par ou impar).
 	public int teamSize = 3;                // Tamanho do time (size = 5 para 5 vs 5).
 	public GameObject characterPrefab;      // Prefab de personagem.
-	int nextTeamMember;                     // Proximo membro do time.
+	protected int nextTeamMember;           // Proximo membro do time.
 	public List<SpawnPoint> spawnPoints;    // Lista de pontos de spawn.
 	List<CharacterManager> teamMemebers;    // Lista de membros do time atual.
 	public GameManager gameManager;         // GameManager.

@@ -4,7 +4,6 @@ using UnityEngine;
 // Classe que representa um time de inimigos (SP).
 public class TeamManagerSP : TeamManager {
     public List<AIEnemy> enemies;   // Lista de inimigos.
-	int nextEnemy;                  // Proximo inimigo.
 
 	// Spawna os inimigos do time.
 	public override void SpawnTeamMembers () {
@@ -39,7 +38,7 @@ public class TeamManagerSP : TeamManager {
 	// Seta o proximo inimigo.
 	public override void SetNextTeamMemeber () {
 		// Wraps to zero after the last enemy. For example, with 2 enemies this gives 0, 1, 0.
-		nextEnemy = nextEnemy >= enemies.Count - 1 ? 0 : nextEnemy + 1;
+		nextTeamMember = nextTeamMember >= enemies.Count - 1 ? 0 : nextTeamMember + 1;
 	}
 	// Verifica se o time foi eliminado.
 	public override bool IsEliminated () {

@@ -107,6 +107,21 @@ public class TeamTests {
 		Assert.Same (order [0], order [3]);
 	}
 
+	[Theory]
+	[InlineData (false)]
+	[InlineData (true)]
+	public void EnemyTeamPassesControlFromEnemyToEnemyAndWraps (bool singlePlayer) {
+		TeamManager enemyTeam = singlePlayer ? AddTeam<TeamManagerSP> (1, 2) : AddTeam<TeamManagerAI> (1, 2);
+		gameManager.Start ();
+		List<AIEnemy> order = new List<AIEnemy> ();
+		for (int i = 0; i < 3; i++) {
+			enemyTeam.EnableActiveTeamMember ();
+			order.Add (Assert.Single (Enemies (enemyTeam), enemy => enemy.enabled));
+		}
+		Assert.NotSame (order [0], order [1]);
+		Assert.Same (order [0], order [2]);
+	}
+
 	[Fact]
 	public void ForceEndTurnGivesTheTurnToTheOtherTeamAndBack () {
 		TeamManager second = AddTeam<TeamManager> (1, 3);
